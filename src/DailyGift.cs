@@ -1,0 +1,7 @@
+using System;
+
+public class DailyGift
+{
+	public static DateTime lastPlay;
+	public static TimeSpan difference;
+}
