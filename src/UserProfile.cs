@@ -2,36 +2,73 @@ using UnityEngine;
 
 public class UserProfile
 {
+	public static int[] mapStars;
+	public static int currentChar;
+	public static int xejeep;
+	public static int isRemoveAds;
+	public static int lockMission;
+	public static int isFirstTime;
+	public static int coin;
+	public static int[] playerAchievements;
+	public static int[] achievementsRewards;
+	public static int[] playerPrigun;
+	public static int[] playerSubgun;
+	public static int buy_all_guns;
+	public static int kill_All;
+	public static int kill_HE;
+	public static int kill_Glock;
+	public static int kill_Bom_disable;
+	public static int kill_Pistol_All_Headshot;
+	public static int kill_M249;
+	public static int kill_AWP;
+	public static int kill_M4A1;
+	public static int kill_All_Headshot;
+	public static int kill_AK47;
+	public static int kill_3_ByOneHe;
+	public static int kill_FL;
+	public static int kill_FS;
+	public static int win_round;
+	public static int saved_Hostage;
+	public static int currentMission;
+
+	static UserProfile()
+	{
+		Load();
+	}
+
 	// Each field starts from what was saved; a fresh profile is a first time with every reward
 	// still to take and the rest 0.
-	public static int[] mapStars = LoadArray("mapStars", 28, 0);
-	public static int currentChar = PlayerPrefs.GetInt("currentChar", 0);
-	public static int xejeep = PlayerPrefs.GetInt("xejeep", 0);
-	public static int isRemoveAds = PlayerPrefs.GetInt("isRemoveAds", 0);
-	public static int lockMission = PlayerPrefs.GetInt("lockMission", 0);
-	public static int isFirstTime = PlayerPrefs.GetInt("isFirstTime", 1);
-	public static int coin = PlayerPrefs.GetInt("coin", 0);
-	public static int[] playerAchievements = LoadArray("playerAchievements", 20, 0);
-	public static int[] achievementsRewards = LoadArray("achievementsRewards", 20, 1);
-	public static int[] playerPrigun = LoadArray("playerPrigun", 10, 0);
-	public static int[] playerSubgun = LoadArray("playerSubgun", 5, 0);
-	public static int buy_all_guns = PlayerPrefs.GetInt("buy_all_guns", 0);
-	public static int kill_All = PlayerPrefs.GetInt("kill_All", 0);
-	public static int kill_HE = PlayerPrefs.GetInt("kill_HE", 0);
-	public static int kill_Glock = PlayerPrefs.GetInt("kill_Glock", 0);
-	public static int kill_Bom_disable = PlayerPrefs.GetInt("kill_Bom_disable", 0);
-	public static int kill_Pistol_All_Headshot = PlayerPrefs.GetInt("kill_Pistol_All_Headshot", 0);
-	public static int kill_M249 = PlayerPrefs.GetInt("kill_M249", 0);
-	public static int kill_AWP = PlayerPrefs.GetInt("kill_AWP", 0);
-	public static int kill_M4A1 = PlayerPrefs.GetInt("kill_M4A1", 0);
-	public static int kill_All_Headshot = PlayerPrefs.GetInt("kill_All_Headshot", 0);
-	public static int kill_AK47 = PlayerPrefs.GetInt("kill_AK47", 0);
-	public static int kill_3_ByOneHe = PlayerPrefs.GetInt("kill_3_ByOneHe", 0);
-	public static int kill_FL = PlayerPrefs.GetInt("kill_FL", 0);
-	public static int kill_FS = PlayerPrefs.GetInt("kill_FS", 0);
-	public static int win_round = PlayerPrefs.GetInt("win_round", 0);
-	public static int saved_Hostage = PlayerPrefs.GetInt("saved_Hostage", 0);
-	public static int currentMission = PlayerPrefs.GetInt("currentMission", 0);
+	static void Load()
+	{
+		mapStars = LoadArray("mapStars", 28, 0);
+		currentChar = PlayerPrefs.GetInt("currentChar", 0);
+		xejeep = PlayerPrefs.GetInt("xejeep", 0);
+		isRemoveAds = PlayerPrefs.GetInt("isRemoveAds", 0);
+		lockMission = PlayerPrefs.GetInt("lockMission", 0);
+		isFirstTime = PlayerPrefs.GetInt("isFirstTime", 1);
+		coin = PlayerPrefs.GetInt("coin", 0);
+		playerAchievements = LoadArray("playerAchievements", 20, 0);
+		achievementsRewards = LoadArray("achievementsRewards", 20, 1);
+		playerPrigun = LoadArray("playerPrigun", 10, 0);
+		playerSubgun = LoadArray("playerSubgun", 5, 0);
+		buy_all_guns = PlayerPrefs.GetInt("buy_all_guns", 0);
+		kill_All = PlayerPrefs.GetInt("kill_All", 0);
+		kill_HE = PlayerPrefs.GetInt("kill_HE", 0);
+		kill_Glock = PlayerPrefs.GetInt("kill_Glock", 0);
+		kill_Bom_disable = PlayerPrefs.GetInt("kill_Bom_disable", 0);
+		kill_Pistol_All_Headshot = PlayerPrefs.GetInt("kill_Pistol_All_Headshot", 0);
+		kill_M249 = PlayerPrefs.GetInt("kill_M249", 0);
+		kill_AWP = PlayerPrefs.GetInt("kill_AWP", 0);
+		kill_M4A1 = PlayerPrefs.GetInt("kill_M4A1", 0);
+		kill_All_Headshot = PlayerPrefs.GetInt("kill_All_Headshot", 0);
+		kill_AK47 = PlayerPrefs.GetInt("kill_AK47", 0);
+		kill_3_ByOneHe = PlayerPrefs.GetInt("kill_3_ByOneHe", 0);
+		kill_FL = PlayerPrefs.GetInt("kill_FL", 0);
+		kill_FS = PlayerPrefs.GetInt("kill_FS", 0);
+		win_round = PlayerPrefs.GetInt("win_round", 0);
+		saved_Hostage = PlayerPrefs.GetInt("saved_Hostage", 0);
+		currentMission = PlayerPrefs.GetInt("currentMission", 0);
+	}
 
 	public static void SaveAll()
 	{

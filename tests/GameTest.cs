@@ -1,4 +1,5 @@
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -14,7 +15,7 @@ public abstract class GameTest
 		Application.platform = RuntimePlatform.LinuxPlayer;
 		Time.timeScale = 1.0f;
 		File.Delete(Path.Combine(System.AppContext.BaseDirectory, "PlayerPrefs.txt"));
-		typeof(UserProfile).TypeInitializer.Invoke(null, null);
+		typeof(UserProfile).GetMethod("Load", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
 		ChooseMapButtonClick.mapIndex = 0;
 		LabelDescription.charIndex = 0;
 		GameData.flagAds = false;
