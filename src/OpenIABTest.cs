@@ -101,13 +101,13 @@ public class OpenIABTest : MonoBehaviour {
                 {
                     UserProfile.coin += 10000;
                     OpenIAB.consumeProduct(purchase);       
-                    return;
+                    break;
                 }
             case COINPACK_50000:
                 {
                     UserProfile.coin += 50000;
                     OpenIAB.consumeProduct(purchase);
-                    return;
+                    break;
                 }
             case COINPACK_100000:
                 {
