@@ -36,6 +36,8 @@ public class ActiveBomb : MonoBehaviour
         {
             playerInfo.DisableBom++;
             zoomCam.enabled = true;
+            bombPanel.SetActive(false);
+            gameControlPanel.SetActive(true);
             Bomb.randomString = string.Empty;
             Bomb.enter = false;
             Bomb.dead = false;
