@@ -54,9 +54,13 @@ public class LabelDescription : MonoBehaviour
 	private float timerAnim;
 	private int flagIndex;
 	
-	void Start()
+	void Awake()
 	{
 		admob = GameObject.FindGameObjectWithTag("Admob").GetComponent<GoogleMobileAdsDemoScript>();
+	}
+	
+	void Start()
+	{
 		GoogleAnalytics.LogScreen("ChooseMap Screen");
 		Time.timeScale = 1.0f;
 		lblDes = GetComponent<dfLabel>();
