@@ -20,7 +20,6 @@ public class AdView
 {
 	string kind;
 	public bool loaded;
-	public bool shown;
 	public int timesShown;
 
 	public AdView(string kind) { this.kind = kind; }
@@ -31,12 +30,11 @@ public class AdView
 	public void Show()
 	{
 		Debug.Log("Ads: show " + kind);
-		shown = true;
 		loaded = false;
 		timesShown++;
 	}
 
-	public void Hide() { shown = false; }
+	public void Hide() { Debug.Log("Ads: hide " + kind); }
 }
 
 public class GoogleAnalytics
