@@ -12,13 +12,7 @@ public class dfControl : MonoBehaviour
 	{
 		if(!IsEnabled || !IsVisible || !gameObject.activeInHierarchy) return;
 		dfMouseEventArgs args = new dfMouseEventArgs();
-		for(Transform target = transform; target is not null; target = target.parent)
-		{
-			foreach(Component component in target.gameObject.components.ToArray())
-			{
-				if(component is MonoBehaviour behaviour) behaviour.Message("OnClick", this, args);
-			}
-		}
+		for(Transform target = transform; target is not null; target = target.parent) target.gameObject.Send("OnClick", this, args);
 	}
 }
 

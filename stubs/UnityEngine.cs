@@ -155,9 +155,11 @@ namespace UnityEngine
 			if(was != activeInHierarchy) Switch(value);
 		}
 
-		public void SendMessage(string methodName, object value)
+		public void SendMessage(string methodName, object value) { Send(methodName, value); }
+
+		internal void Send(string method, params object[] args)
 		{
-			foreach(Behaviour behaviour in components.OfType<Behaviour>().ToList()) behaviour.Message(methodName, value);
+			foreach(Behaviour behaviour in components.OfType<Behaviour>().ToList()) behaviour.Message(method, args);
 		}
 
 		public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
