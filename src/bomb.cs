@@ -18,6 +18,7 @@ public class Bomb : MonoBehaviour
 	void OnEnable()
 	{
 		inputString = string.Empty;
+		randomString = string.Empty;
 		timeCountdown = 10.0f;
 		for(int i = 0; i < 6; i++)
 		{

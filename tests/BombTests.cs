@@ -12,8 +12,13 @@ public class BombTests : GameTest
 	Camera zoomCamera;
 	Bomb bomb;
 
-	// A level's bomb: the panel comes up after ActiveBomb's timer of 10 to 19 seconds.
 	public BombTests()
+	{
+		StartLevel();
+	}
+
+	// A level's bomb: the panel comes up after ActiveBomb's timer of 10 to 19 seconds.
+	void StartLevel()
 	{
 		bombPanel = new GameObject("Bomb Panel");
 		gameControlPanel = new GameObject("Game Control Panel");
@@ -79,5 +84,12 @@ public class BombTests : GameTest
 		Engine.Run(3.0f);
 		Assert.Equal(0, player.HP);
 		Assert.True(atomic.activeSelf);
+	}
+
+	[Fact]
+	public void ARestartedLevelShowsANewSixDigitCode()
+	{
+		Application.LoadLevel("Test");
+		StartLevel();
 	}
 }
