@@ -129,83 +129,83 @@ public class AchievementLabel : MonoBehaviour
         btnAchievement.Text = Language.ACHIEVEMENT;
 
         lblBODYBAGGER_TITLE.Text = Language.BODYBAGGER;
-        lblBODYBAGGER_TITLE.Color = new Color32((byte)255, (byte)232, (byte)73, (byte)255);
+        lblBODYBAGGER_TITLE.Color = new Color32(255, 232, 73, 255);
         lblBODYBAGGER_DES.Text = Language.BODYBAGGER_1;
 
         lblCORPSEMAN_TITLE.Text = Language.CORPSEMAN;
-        lblCORPSEMAN_TITLE.Color = new Color32((byte)255, (byte)232, (byte)73, (byte)255);
+        lblCORPSEMAN_TITLE.Color = new Color32(255, 232, 73, 255);
         lblCORPSEMAN_DES.Text = Language.CORPSEMAN_1;
 
         lblWARRIOR_TITLE.Text = Language.WARRIOR;
-        lblWARRIOR_TITLE.Color = new Color32((byte)255, (byte)232, (byte)73, (byte)255);
+        lblWARRIOR_TITLE.Color = new Color32(255, 232, 73, 255);
         lblWARRIOR_DES.Text = Language.WARRIOR_1;
 
         lblGOW_TITLE.Text = Language.GODOFWAR;
-        lblGOW_TITLE.Color = new Color32((byte)255, (byte)232, (byte)73, (byte)255);
+        lblGOW_TITLE.Color = new Color32(255, 232, 73, 255);
         lblGOW_DES.Text = Language.GODOFWAR_1;
 
         lblHE_TITLE.Text = Language.HEGRENADEEXPERT;
-        lblHE_TITLE.Color = new Color32((byte)255, (byte)232, (byte)73, (byte)255);
+        lblHE_TITLE.Color = new Color32(255, 232, 73, 255);
         lblHE_DES.Text = Language.HEGRENADEEXPERT_1;
 
         lblGLOCK18_TITLE.Text = Language.GLOCK18EXPERT;
-        lblGLOCK18_TITLE.Color = new Color32((byte)255, (byte)232, (byte)73, (byte)255);
+        lblGLOCK18_TITLE.Color = new Color32(255, 232, 73, 255);
         lblGLOCK18_DES.Text = Language.GLOCK18EXPERT_1;
 
         lblDEMOLITION_TITLE.Text = Language.DEMOLITIONMAN;
-        lblDEMOLITION_TITLE.Color = new Color32((byte)255, (byte)232, (byte)73, (byte)255);
+        lblDEMOLITION_TITLE.Color = new Color32(255, 232, 73, 255);
         lblDEMONLITION_DES.Text = Language.DEMOLITIONMAN_1;
 
         lblPISTOL_TITLE.Text = Language.PISTOLHEADSHOT;
-        lblPISTOL_TITLE.Color = new Color32((byte)255, (byte)232, (byte)73, (byte)255);
+        lblPISTOL_TITLE.Color = new Color32(255, 232, 73, 255);
         lblPISTOL_DES.Text = Language.PISTOLHEADSHOT_1;
 
         lblM249_TITLE.Text = Language.M249EXPERT;
-        lblM249_TITLE.Color = new Color32((byte)255, (byte)232, (byte)73, (byte)255);
+        lblM249_TITLE.Color = new Color32(255, 232, 73, 255);
         lblM249_DES.Text = Language.M249EXPERT_1;
 
         lblAWP_TITLE.Text = Language.AWPEXPERT;
-        lblAWP_TITLE.Color = new Color32((byte)255, (byte)232, (byte)73, (byte)255);
+        lblAWP_TITLE.Color = new Color32(255, 232, 73, 255);
         lblAWP_DES.Text = Language.AWPEXPERT_1;
 
         lblM4A1_TITLE.Text = Language.M4A1EXPERT;
-        lblM4A1_TITLE.Color = new Color32((byte)255, (byte)232, (byte)73, (byte)255);
+        lblM4A1_TITLE.Color = new Color32(255, 232, 73, 255);
         lblM4A1_DES.Text = Language.M4A1EXPERT_1;
 
         lblBSZ_TITLE.Text = Language.BATTLESIGHTZONE;
-        lblBSZ_TITLE.Color = new Color32((byte)255, (byte)232, (byte)73, (byte)255);
+        lblBSZ_TITLE.Color = new Color32(255, 232, 73, 255);
         lblBSZ_DES.Text = Language.BATTLESIGHTZONE_1;
 
         lblAK47_TITLE.Text = Language.AK47EXPERT;
-        lblAK47_TITLE.Color = new Color32((byte)255, (byte)232, (byte)73, (byte)255);
+        lblAK47_TITLE.Color = new Color32(255, 232, 73, 255);
         lblAK47_DES.Text = Language.AK47EXPERT_1;
 
         lblTTHW_TITLE.Text = Language.THREETHEHADRWAY;
-        lblTTHW_TITLE.Color = new Color32((byte)255, (byte)232, (byte)73, (byte)255);
+        lblTTHW_TITLE.Color = new Color32(255, 232, 73, 255);
         lblTTHW_DES.Text = Language.THREETHEHADRWAY_1;
 
         lblBA_TITLE.Text = Language.BLINDAMBITION;
-        lblBA_TITLE.Color = new Color32((byte)255, (byte)232, (byte)73, (byte)255);
+        lblBA_TITLE.Color = new Color32(255, 232, 73, 255);
         lblBA_DES.Text = Language.BLINDAMBITION_1;
 
         lblNA_TITLE.Text = Language.NATIONALARMY;
-        lblNA_TITLE.Color = new Color32((byte)255, (byte)232, (byte)73, (byte)255);
+        lblNA_TITLE.Color = new Color32(255, 232, 73, 255);
         lblNA_DES.Text = Language.NATIONALARMY_1;
 
         lblPM_TITLE.Text = Language.PROMOTED;
-        lblPM_TITLE.Color = new Color32((byte)255, (byte)232, (byte)73, (byte)255);
+        lblPM_TITLE.Color = new Color32(255, 232, 73, 255);
         lblPM_DES.Text = Language.PROMOTED_1;
 
         lblCD_TITLE.Text = Language.COWBOYDIPLOMACY;
-        lblCD_TITLE.Color = new Color32((byte)255, (byte)232, (byte)73, (byte)255);
+        lblCD_TITLE.Color = new Color32(255, 232, 73, 255);
         lblCD_DES.Text = Language.COWBOYDIPLOMACY_1;
 
         lblTHB_TITLE.Text = Language.THEHURTBLOCKER;
-        lblTHB_TITLE.Color = new Color32((byte)255, (byte)232, (byte)73, (byte)255);
+        lblTHB_TITLE.Color = new Color32(255, 232, 73, 255);
         lblTHB_DES.Text = Language.THEHURTBLOCKER_1;
 
         lblFIVESEVEN_TITLE.Text = Language.FIVESEVENEXPERT;
-        lblFIVESEVEN_TITLE.Color = new Color32((byte)255, (byte)232, (byte)73, (byte)255);
+        lblFIVESEVEN_TITLE.Color = new Color32(255, 232, 73, 255);
         lblFIVESEVEN_DES.Text = Language.FIVESEVENEXPERT_1;
 
         //Bodybagger
