@@ -31,7 +31,7 @@ public class ChooseMapButtonClick : MonoBehaviour
 		mapIndex = slide.selectedIndex;
 			if(lblStt)
 			{
-				lblStt.Text = mapIndex + 1 + string.Empty;
+				lblStt.Text = (mapIndex + 1).ToString();
 			}
 		}
 	}

@@ -45,7 +45,7 @@ public class ChooseMapSetLang : MonoBehaviour
 			mainPanel.SetActive(false);
 			dailyPanel.SetActive(true);
 			UserProfile.isFirstTime = 0;
-			PlayerPrefs.SetString("LastPlayDate", 0+string.Empty);
+			PlayerPrefs.SetString("LastPlayDate", "0");
 		}
 		currentDate = DateTime.Now;
 		// A missing key defaults to now, giving a difference of zero and no gift.
