@@ -90,7 +90,7 @@ public class AchievementLabel : MonoBehaviour
     public dfProgressBar prgTHB;
     public dfProgressBar prgFIVESEVEN;
 
-    private int flag;
+    private int boughtGuns;
 
     void OnDisable()
     {
@@ -99,12 +99,12 @@ public class AchievementLabel : MonoBehaviour
 
     void OnEnable()
     {
-        flag = 0;
+        boughtGuns = 0;
         for (int i = 0; i < UserProfile.playerPrigun.Length; i++)
         {
             if (UserProfile.playerPrigun[i] == 1)
             {
-                flag = flag + 1;
+                boughtGuns = boughtGuns + 1;
             }
         }
 
@@ -112,12 +112,12 @@ public class AchievementLabel : MonoBehaviour
         {
             if (UserProfile.playerSubgun[i] == 1)
             {
-                flag = flag + 1;
+                boughtGuns = boughtGuns + 1;
             }
         }
 
-        UserProfile.buy_all_guns = flag;
-        if(flag >=15)
+        UserProfile.buy_all_guns = boughtGuns;
+        if(boughtGuns >=15)
         {
             UserProfile.playerAchievements[15] = 1;
         }

@@ -48,11 +48,11 @@ public class LabelDescription : MonoBehaviour
 	string levelDes28 ;
 
 	private dfLabel lblDes;
-	private string temp;
+	private string typedText;
 	private char[] arrString;
 	private float timer;
 	private float timerAnim;
-	private int flagIndex;
+	private int briefingIndex;
 	
 	void Awake()
 	{
@@ -64,7 +64,7 @@ public class LabelDescription : MonoBehaviour
 		GoogleAnalytics.LogScreen("ChooseMap Screen");
 		Time.timeScale = 1.0f;
 		lblDes = GetComponent<dfLabel>();
-		flagIndex = slide.selectedIndex;
+		briefingIndex = slide.selectedIndex;
 		levelDes1 = Language.Level1;
 		levelDes2 = Language.Level2;
 		levelDes3 = Language.Level3;
@@ -176,7 +176,7 @@ public class LabelDescription : MonoBehaviour
 			if(Language.isEnglish)
 			lblMapname.Text = "LOCKED";
 			else lblMapname.Text = "KHÓA";
-			temp = string.Empty;
+			typedText = string.Empty;
 			timer = 0.0f;
 			timerAnim = 0.0f;
 			charIndex = 0;
@@ -185,14 +185,14 @@ public class LabelDescription : MonoBehaviour
 		btnUnlockMap.SetActive(false);
 		lblMapname.Text = mapText[slide.selectedIndex];
 		// Moving to another map clears the label and restarts typing from the first character.
-		if(flagIndex != slide.selectedIndex)
+		if(briefingIndex != slide.selectedIndex)
 		{
 			lblDes.Text = string.Empty;
-			temp = string.Empty;
+			typedText = string.Empty;
 			timer = 0.0f;
 			timerAnim = 0.0f;
 			charIndex = 0;
-			flagIndex = slide.selectedIndex;
+			briefingIndex = slide.selectedIndex;
 		}
 		// Once every character is typed, the sprite rests on "tell1" and no more text is added.
 		if(charIndex == arrString.Length)
@@ -243,8 +243,8 @@ public class LabelDescription : MonoBehaviour
 		// seconds.
 		if(timer >= 0.02f)
 		{
-			temp += arrString[charIndex];
-			lblDes.Text = temp;
+			typedText += arrString[charIndex];
+			lblDes.Text = typedText;
 			charIndex ++;
 			timer = 0.0f;
 		}
