@@ -40,7 +40,7 @@ public class UserProfile
 	// still to take and the rest 0.
 	static void Load()
 	{
-		mapStars = LoadArray("mapStars", 28, 0);
+		mapStars = LoadArray("mapStars", LabelDescription.levelMap.Length, 0);
 		currentChar = PlayerPrefs.GetInt("currentChar", 0);
 		xejeep = PlayerPrefs.GetInt("xejeep", 0);
 		isRemoveAds = PlayerPrefs.GetInt("isRemoveAds", 0);
